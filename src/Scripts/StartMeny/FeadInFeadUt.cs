@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FeadInFeadUt : MonoBehaviour
+{
+	public EMTransition transition;
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class ShowCredits : MonoBehaviour
+{
+	public GameObject Credits;
+	public KButton button;
+	// Use this for initialization
+	void Start ()
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (button.State == EKButtonState.KBS_Down) {
+			Credits.SetActive(!Credits.activeInHierarchy);
+		}
+		if (Input.GetKeyDown (KeyCode.C)) {
+			PlayerPrefs.DeleteAll ();
+		}
+	}
+}
