@@ -1,6 +1,14 @@
 using UnityEngine;
 using System.Collections.Generic;
 
+public enum MusikPlayerState
+{
+	FeadInNew,
+	CrossFeed,
+	StopAndGo,
+	DirectSwitch
+}
+
 [System.Serializable]
 public class MusikData
 {

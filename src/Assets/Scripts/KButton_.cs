@@ -226,3 +226,9 @@ public static class MousePosOwnCam
         return m_scenePos;
     }
 }
+
+public enum StateButton
+{
+    Nothing,
+    Pressed
+}

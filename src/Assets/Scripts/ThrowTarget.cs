@@ -17,7 +17,7 @@ public class ThrowTarget : MonoBehaviour {
 
     public GameObject ThrowPoint;
 
-    public PlaySpriteAnimation animation;
+    public KsimpleAnimation animation;
 
 	// Use this for initialization
 	void Start () {
@@ -57,7 +57,7 @@ public class ThrowTarget : MonoBehaviour {
 
     public void Throw(GameObject Target)
     {
-        animation.StartAnimation();
+        animation.AnimationStart();
         m_currentSpeed = Speed;
 
         target = Target;

@@ -27,7 +27,7 @@ public class StartMenu : MonoBehaviour {
 	}
 	void CheckButtons()
 	{
-		if (StartButton.State == EKButtonState.KBS_Down) {
+		if (StartButton.State == StateButton.Pressed) {
 			SoundEffectPlayer.EffectPlayer.PlayEffect("Button");
 			buttonPressed=0;
 			trans.Play(true);

@@ -59,17 +59,17 @@ public class KartShop : MonoBehaviour
 		currentCoins = Mathf.Lerp (currentCoins, TempGold, Time.deltaTime * 2);
 		TotalCoins.text = ("" + (int)currentCoins);
 		if (MoreCoins.gameObject.activeInHierarchy)return;
-		if (BackButton.State == EKButtonState.KBS_Down) {
+		if (BackButton.State == StateButton.Pressed) {
 			gameObject.SetActive (false);
 			SoundEffectPlayer.EffectPlayer.PlayEffect("Button");
 		}
 		if (!timer.Check ())
 						return;
-		if (PowerShopButton.State == EKButtonState.KBS_Down) {
+		if (PowerShopButton.State == StateButton.Pressed) {
 			PowerShop.SetActive (true);
 			gameObject.SetActive (false);
 		}
-		if (BuyButton.gameObject.activeInHierarchy && BuyButton.State == EKButtonState.KBS_Down && currentCoins >= CurrentKart.cost) {
+		if (BuyButton.gameObject.activeInHierarchy && BuyButton.State == StateButton.Pressed && currentCoins >= CurrentKart.cost) {
 			PlayerPrefs.SetInt ("KartNr" + counter, 1);
 			LoadObj (false);
 			WorldHelper.ChangeCoin (-CurrentKart.cost);
@@ -77,14 +77,14 @@ public class KartShop : MonoBehaviour
 			Dictionary<string, string> dict = new Dictionary<string, string>();
 			dict.Add("KartId", counter.ToString());
 		}
-		if (SelectButton.gameObject.activeInHierarchy && SelectButton.State == EKButtonState.KBS_Down) {
+		if (SelectButton.gameObject.activeInHierarchy && SelectButton.State == StateButton.Pressed) {
 						PlayerPrefs.SetInt ("currentKart", counter);
 						LoadObj (false);
 						Dictionary<string, string> dict = new Dictionary<string, string>();
 dict.Add("KartId", counter.ToString());
 				}
 		
-		if (Next.gameObject.activeInHierarchy && Next.State == EKButtonState.KBS_Down) {
+		if (Next.gameObject.activeInHierarchy && Next.State == StateButton.Pressed) {
 						currentObject.animation.CrossFade("CenterLeft");
 						 currentObject = (GameObject)Instantiate (animationObject);
 						currentObject.transform.parent=transform;
@@ -97,7 +97,7 @@ dict.Add("KartId", counter.ToString());
 								Next.transform.parent.gameObject.SetActive (false);
 						LoadObj (true);
 				}
-		if (Prev.gameObject.activeInHierarchy && Prev.State == EKButtonState.KBS_Down) {
+		if (Prev.gameObject.activeInHierarchy && Prev.State == StateButton.Pressed) {
 			currentObject.animation.CrossFade("CenterRight");
 			currentObject = (GameObject)Instantiate (animationObject);
 			currentObject.animation.Play("LeftToCenter");

@@ -48,22 +48,22 @@ public class KartUpgrade : MonoBehaviour {
 		currentCoins = Mathf.Lerp (currentCoins, TotalCoins, Time.deltaTime * 2);
 		cointText.text = ("" + (int)currentCoins);
 		if (MoreCoins.gameObject.activeInHierarchy)return;
-		if (BackButton.State == EKButtonState.KBS_Down) {
+		if (BackButton.State == StateButton.Pressed) {
 			gameObject.SetActive(false);
 			SoundEffectPlayer.EffectPlayer.PlayEffect("Button");
 		}
-		if (KartShopButton.State == EKButtonState.KBS_Down) {
+		if (KartShopButton.State == StateButton.Pressed) {
 			gameObject.SetActive(false);
 			KartShop.SetActive(true);
 		}
 		for (int i=0; i<m_upgrade.Count; i++) {
 			item=m_upgrade[i];
-			if(item.Info.State==EKButtonState.KBS_Down)
+			if(item.Info.State==StateButton.Pressed)
 			{
 				Info(i);
 			}
 			
-			if(item.Uppgrade.State==EKButtonState.KBS_Down)
+			if(item.Uppgrade.State==StateButton.Pressed)
 			{
 				
 				Debug.Log("hi");
@@ -83,7 +83,7 @@ public class KartUpgrade : MonoBehaviour {
 	
 	private void Uppgrade(int index)
 	{
-		if (TotalCoins < item.Cost)return;
+		if (TotalCoins < item.Cost*item.m_CurrentNr)return;
 		if(item.m_CurrentNr>=10)return;
 		
 		item.m_CurrentNr++;
@@ -92,7 +92,7 @@ public class KartUpgrade : MonoBehaviour {
 		
 		item.m_Total.text=item.m_CurrentNr+"/10";
 		item.m_cost.text=""+(item.Cost+(item.m_CurrentNr-1)*item.Cost);
-		TotalCoins=WorldHelper.ChangeCoin(-item.Cost);
+		TotalCoins=WorldHelper.ChangeCoin(-item.Cost*(item.m_CurrentNr-1));
 		if(item.m_CurrentNr>=10)
 		{
 			item.m_cost.transform.parent.gameObject.SetActive(false);

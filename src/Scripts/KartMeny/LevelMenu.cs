@@ -92,7 +92,7 @@ public class LevelMenu : MonoBehaviour
 		}
 		
 		
-		if (ShopMenuButton.State == EKButtonState.KBS_Down) {
+		if (ShopMenuButton.State == StateButton.Pressed) {
 			ShopObject.SetActive (true);
 		}
 		m_Camera.transform.position = Vector3.Lerp (m_Camera.transform.position, firstPos, Time.deltaTime);
@@ -107,12 +107,12 @@ public class LevelMenu : MonoBehaviour
 			Application.LoadLevel (3);
 			return;
 		}
-			if (next.State == EKButtonState.KBS_Down) {
+			if (next.State == StateButton.Pressed) {
 				prev.gameObject.SetActive(true);
 				PlayerPrefs.SetInt("CurrentLevelSide",PlayerPrefs.GetInt("CurrentLevelSide",0)+1);
 				Check();
 				return;
-			} else if (prev.State == EKButtonState.KBS_Down) {
+			} else if (prev.State == StateButton.Pressed) {
 				next.gameObject.SetActive(true);
 				PlayerPrefs.SetInt("CurrentLevelSide",PlayerPrefs.GetInt("CurrentLevelSide",0)-1);
 				Check();
@@ -123,7 +123,7 @@ public class LevelMenu : MonoBehaviour
 		
 		
 		
-		if (MenuButton.State == EKButtonState.KBS_Down) {
+		if (MenuButton.State == StateButton.Pressed) {
 			trans.Play (true);
 			m_toMenu = true;
 			return;
@@ -146,7 +146,7 @@ public class LevelMenu : MonoBehaviour
 	}
 	private void CheckButton (LevelNodeInfo info)
 	{
-		if (info.button.State == EKButtonState.KBS_Down) {
+		if (info.button.State == StateButton.Pressed) {
 			WorldHelper.LevelPicked=info.nr;
 			trans.Play (true);
 			m_runLevel = true;

@@ -17,17 +17,17 @@ public class SaftyToken : MonoBehaviour
 	// Update is called once per frame
 	void LateUpdate ()
 	{
-		if(Restart.State==EKButtonState.KBS_Down)
+		if(Restart.State==StateButton.Pressed)
 		{
 			WorldHelper.startLevel.Restart();
 			gameObject.SetActive(false);
 		}
-		if(SaftyButton.State==EKButtonState.KBS_Down)
+		if(SaftyButton.State==StateButton.Pressed)
 		{
 			Debug.Log ("Safty");
 			gameObject.SetActive(false);
 		}
-		if(BuyMoreTokens.State==EKButtonState.KBS_Down)
+		if(BuyMoreTokens.State==StateButton.Pressed)
 		{
 			OpenShop.SetActive(true);
 			Debug.Log ("Buy More");

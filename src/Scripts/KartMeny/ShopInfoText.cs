@@ -23,7 +23,7 @@ public class ShopInfoText : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if (button.State == EKButtonState.KBS_Down) {
+		if (button.State == StateButton.Pressed) {
 			gameObject.SetActive(false);
 		}
 	}

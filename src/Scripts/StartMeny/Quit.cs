@@ -12,7 +12,7 @@ public class Quit : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if (button.State == EKButtonState.KBS_Down)
+		if (button.State == StateButton.Pressed)
 						Application.Quit ();
 	}
 }

@@ -12,7 +12,7 @@ public class ShowCredits : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update () {
-		if (button.State == EKButtonState.KBS_Down) {
+		if (button.State == StateButton.Pressed) {
 			Credits.SetActive(!Credits.activeInHierarchy);
 		}
 		if (Input.GetKeyDown (KeyCode.C)) {
