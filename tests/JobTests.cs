@@ -228,6 +228,7 @@ public class JobTests
         Host.Wait(0.5f);
         Assert.Null(Play.Find("Safety"));
         Assert.True(WorldHelper.PlayerPos.x > x + 1);
+        Assert.True(WorldHelper.startLevel.CanRestart);
         Assert.Null(Play.Find("KillStone"));
     }
 

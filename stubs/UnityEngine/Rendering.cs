@@ -53,11 +53,6 @@ namespace UnityEngine
                 return m_Material;
             }
         }
-
-        public virtual Bounds bounds
-        {
-            get { return new Bounds(transform.position, Vector3.zero); }
-        }
     }
 
     public class SpriteRenderer : Renderer
@@ -65,7 +60,7 @@ namespace UnityEngine
         public Sprite sprite;
         public Color color = Color.white;
 
-        public override Bounds bounds
+        public Bounds bounds
         {
             get
             {
