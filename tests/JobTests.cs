@@ -102,6 +102,7 @@ public class JobTests
         Play.Tap("NextCart");
         Host.Wait(0.6f);
         Assert.Equal("Red cart", Play.Text("CartName"));
+        Assert.True(Play.Find("CartHolder(Clone)").animation.IsPlaying("CenterLeft"));
         Assert.Equal("100", Play.Text("Cost"));
         Play.Tap("Buy");
         Assert.Equal(50, WorldHelper.GetTotalCoins());
