@@ -177,7 +177,7 @@ public static class Scenes
             lang.buttons.Add(Button(Languages[i], lang.LangBord.transform, -4 + 4 * i, 2));
         }
 
-        tk2dTextMesh title = Text("Title", null, 0, 3, "");
+        tk2dTextMesh title = Text("Title", null, 0, 3, Labels[0][0]);
         title.gameObject.AddComponent<KTextTranslation>();
         tk2dTextMesh shadow = Text("TitleShadow", null, 0, 0, "");
         Engine.Prefab(shadow.gameObject);

@@ -140,6 +140,8 @@ public class JobTests
         Play.Tap("Carts");
         Assert.NotNull(Play.Find("KartShop"));
         Assert.Null(Play.Find("UpgradeShop"));
+        Host.Load(3);
+        Assert.Equal(6, WorldHelper.player.CurrentSpeed);
     }
 
     [Fact]

@@ -14,6 +14,7 @@ public class KartRunner : MonoBehaviour
     void Awake()
     {
         WorldHelper.player = this;
+        Speed += 0.5f * (PlayerPrefs.GetInt("Upgrade" + 0, 1) - 1);
     }
 
     public void AddBonus(int type, float value, float time)
