@@ -23,6 +23,13 @@ public class JobTests
         Assert.NotNull(Play.Find("CreditsPanel"));
         Play.Tap("Credits");
         Assert.Null(Play.Find("CreditsPanel"));
+        Input.SetMouse(Camera.main.WorldToScreenPoint(Play.Find("Credits").transform.position), true);
+        Host.Frame();
+        Input.SetMouse(Vector3.zero, true);
+        Host.Frame();
+        Input.SetMouse(Vector3.zero, false);
+        Host.Frame();
+        Assert.NotNull(Play.Find("CreditsPanel"));
         PlayerPrefs.SetInt("CurrentLevel", 5);
         Host.Key(KeyCode.C);
         Assert.Equal(1, PlayerPrefs.GetInt("CurrentLevel", 1));
@@ -49,6 +56,14 @@ public class JobTests
         Host.Key(KeyCode.A);
         Assert.Equal("Grubenwagen", Play.Text("Title"));
         Assert.Equal("Spielen", Play.Text("StartLabel"));
+        Host.Key(KeyCode.A);
+        Assert.Equal("Mine Cart", Play.Text("Title"));
+        Host.Key(KeyCode.A);
+        KTranslation.Staticlangs = null;
+        Host.Load(0);
+        Host.Load(1);
+        Host.Frame();
+        Assert.Equal("Gruvvagnen", Play.Text("Title"));
     }
 
     [Fact]
@@ -194,6 +209,9 @@ public class JobTests
         Host.Wait(1);
         Assert.Null(Play.Find("Help0"));
         Assert.NotNull(Play.Find("WarningArrow"));
+        Play.Find("KillStone").transform.position += new Vector3(100, 0, 0);
+        Host.Frame();
+        Assert.Null(Play.Find("WarningArrow"));
         Play.Level(1);
         Play.RunTo(23);
         Assert.NotNull(Play.Find("Warning(Clone)"));
@@ -303,6 +321,14 @@ public class JobTests
         SoundEffectPlayer.EffectPlayer.PlayEffect("Coin");
         Assert.Equal("Coin", SoundEffectPlayer.EffectPlayer.GetComponent<AudioSource>().clip.name);
         Assert.True(SoundEffectPlayer.EffectPlayer.GetComponent<AudioSource>().isPlaying);
+        MusikHandlerData single = new MusikHandlerData();
+        single.TotalSoundSourse = 1;
+        single.Create(new GameObject("Single").transform);
+        single.Sett(MusikPlayer.MPlayer.MusikStandardSettings);
+        single.Play(sources[0].clip, MusikPlayerState.CrossFeed, true);
+        MusikPlayer.MPlayer.MusikHandlersData.Add(single);
+        Host.Wait(0.3f);
+        Assert.InRange(Play.Find("Single").GetComponentsInChildren<AudioSource>()[1].volume, 0.1f, 0.5f);
     }
 
     [Fact]

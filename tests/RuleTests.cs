@@ -23,6 +23,9 @@ public class RuleTests
         Assert.Equal(250, WorldHelper.GetTotalCoins());
         Assert.Equal(0, PlayerPrefs.GetInt("KartNr2", 0));
         Assert.NotNull(Play.Find("Buy"));
+        WorldHelper.ChangeCoin(50);
+        Play.Tap("Buy");
+        Assert.Equal(0, WorldHelper.GetTotalCoins());
     }
 
     [Fact]

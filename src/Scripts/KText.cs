@@ -43,7 +43,6 @@ public class KTranslation : MonoBehaviour
 		}
 		
 		m_currentLang = PlayerPrefs.GetInt("LangPicked", -1);
-		m_currentLang = 0;
 		if(m_currentLang == -1)
 		{
 			Debug.Log(Application.systemLanguage);
@@ -82,7 +81,7 @@ public class KTranslation : MonoBehaviour
 	public void Update()
 	{
 		if(Input.GetKeyDown(KeyCode.A))
-			ChangeLangIndex(CurrentLang + 1);
+			ChangeLangIndex((CurrentLang + 1) % langs.Count);
 	}
 	
 	public static void ChangeLangIndex(int index)

@@ -49,7 +49,7 @@ public class MusikHandlerData
 		m_settings = new MusikSettings();
 		m_Source = new List<AudioSource>();
 		
-		while(0 < TotalSoundSourse)
+		while(0 < TotalSoundSourse || m_Source.Count < 2)
 		{
 			AddAudioSource(parent);
 			

@@ -98,14 +98,14 @@ public class KButton : MonoBehaviour {
 
         if(Input.GetMouseButton(0))
         {
+            if (ButtonState == 1)
+            {
+                ButtonState = 0;
+                state = StateButton.Nothing;
+                Inside = false;
+            }
             if (CheckFunktion())
             {
-                if (ButtonState == 1)
-                {
-                    ButtonState = 0;
-                    state = StateButton.Nothing;
-                    Inside = false;
-                }
                 if (Input.GetMouseButtonDown(0))
                 {
                     Inside = true;

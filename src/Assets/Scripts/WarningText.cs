@@ -20,6 +20,7 @@ public class WarningText : MonoBehaviour
 
     void Update()
     {
+        target = null;
         for (int i = 0; i < obj.Count; i++)
         {
             if (obj[i])

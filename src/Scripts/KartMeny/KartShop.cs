@@ -69,7 +69,7 @@ public class KartShop : MonoBehaviour
 			PowerShop.SetActive (true);
 			gameObject.SetActive (false);
 		}
-		if (BuyButton.gameObject.activeInHierarchy && BuyButton.State == StateButton.Pressed && currentCoins >= CurrentKart.cost) {
+		if (BuyButton.gameObject.activeInHierarchy && BuyButton.State == StateButton.Pressed && TempGold >= CurrentKart.cost) {
 			PlayerPrefs.SetInt ("KartNr" + counter, 1);
 			LoadObj (false);
 			WorldHelper.ChangeCoin (-CurrentKart.cost);
