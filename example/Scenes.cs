@@ -238,7 +238,7 @@ public static class Scenes
         }
         TotalCoins coins = Text("CoinsTotal", null, -4, 4, "").gameObject.AddComponent<TotalCoins>();
         coins.totalCoins = coins.GetComponent<tk2dTextMesh>();
-        TotalStart stars = Text("StarsTotal", null, -2, 4, "").gameObject.AddComponent<TotalStart>();
+        TotalStar stars = Text("StarsTotal", null, -2, 4, "").gameObject.AddComponent<TotalStar>();
         stars.text = stars.GetComponent<tk2dTextMesh>();
         stars.Levels = menu.TotalLevels;
         TotalThrows throws = Text("ThrowsTotal", null, 0, 4, "").gameObject.AddComponent<TotalThrows>();

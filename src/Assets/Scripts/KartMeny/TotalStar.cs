@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class TotalStart : MonoBehaviour {
+public class TotalStar : MonoBehaviour {
 	public int Levels;
 	public int stars;
 	public tk2dTextMesh text;
