@@ -164,7 +164,7 @@ public class JobTests
     {
         Play.Level(1);
         Assert.NotNull(Play.Find("BonusPice(Clone)"));
-        Assert.Equal(60, WorldHelper.LO.EndX);
+        Assert.Equal(60, WorldHelper.piceHandler.EndX);
         Host.Wait(1);
         Assert.InRange(WorldHelper.PlayerPos.x, 4, 6);
         Host.Tap();

@@ -25,7 +25,7 @@ public class CreateLevelPiceHandler : MonoBehaviour
 
     void Awake()
     {
-        WorldHelper.LO = this;
+        WorldHelper.piceHandler = this;
     }
 
     public void Create(int level)

@@ -48,7 +48,7 @@ public class Dynimit : MonoBehaviour {
 
     public void Explode()
     {
-        WorldHelper.LO.SetExpl(transform.position);
+        WorldHelper.piceHandler.SetExpl(transform.position);
         WorldHelper.skaka.Skaka = true;
         render.enabled = false;
         gameObject.SetActive(false);

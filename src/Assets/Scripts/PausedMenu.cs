@@ -22,7 +22,7 @@ public class PausedMenu : MonoBehaviour {
         {
             if (MainMenu && MainMenu.State == StateButton.Pressed)
             {
-                WorldHelper.fead2.Play(true);
+                WorldHelper.transition.Play(true);
                 m_toMenu = true;
                 m_Timer = 1;
 
@@ -33,7 +33,7 @@ public class PausedMenu : MonoBehaviour {
             }
             if (LevelMenu && LevelMenu.State == StateButton.Pressed)
             {
-                WorldHelper.fead2.Play(true);
+                WorldHelper.transition.Play(true);
                 m_toMenu = true;
                 m_Timer = 1;
 
@@ -54,7 +54,7 @@ public class PausedMenu : MonoBehaviour {
         }
         else
         {
-            if (WorldHelper.fead2.Done)
+            if (WorldHelper.transition.Done)
             {
                 m_Timer -= Time.deltaTime;
                 if (m_Timer <= 0)

@@ -19,7 +19,7 @@ public class StartLevel : MonoBehaviour
     void Awake()
     {
         WorldHelper.startLevel = this;
-        WorldHelper.fead2 = trans;
+        WorldHelper.transition = trans;
         m_pices = GetComponent<CreateLevelPiceHandler>();
         m_handler = GetComponent<GameHandler>();
         m_timer = GetComponent<Timer>();

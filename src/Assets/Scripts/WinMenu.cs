@@ -35,7 +35,7 @@ public class WinMenu : MonoBehaviour
             }
             if (LevelMenu && LevelMenu.State == StateButton.Pressed)
             {
-                WorldHelper.fead2.Play(true);
+                WorldHelper.transition.Play(true);
                 m_toMenu = true;
                 m_Timer = 1;
 
@@ -45,7 +45,7 @@ public class WinMenu : MonoBehaviour
         }
         else
         {
-            if (WorldHelper.fead2.Done)
+            if (WorldHelper.transition.Done)
             {
                 m_Timer -= Time.deltaTime;
                 if (m_Timer <= 0)

@@ -6,8 +6,8 @@ public static class WorldHelper
     public static StartLevel startLevel;
     public static ShowCameraSign CameraSign;
     public static KSkaka skaka;
-    public static EMTransition fead2;
-    public static CreateLevelPiceHandler LO;
+    public static EMTransition transition;
+    public static CreateLevelPiceHandler piceHandler;
     public static bool GamePaused;
     public static int LevelPicked = 1;
 
