@@ -53,9 +53,7 @@ public class KTextTranslation : MonoBehaviour
         string StandardText = KTranslation.GetLang(ListIndex, TextIndex, 0);
         if (t.text.Length > 0)
         {
-            float d = (float)t.text.Length;
-            float e = (float)StandardText.Length;
-            s = e / d;
+            s = (float)StandardText.Length / t.text.Length;
 
             if (s < 1.0f)
             {

@@ -34,7 +34,7 @@ public class KsimplePartikleHandler : MonoBehaviour
 		
 		for(i = 0; i < PartikleCount; i++)
 		{
-			partikels[i] =  ((GameObject)Instantiate(partikel[Random.Range(0, partikel.Count)].gameObject)).GetComponent<KsimplePartikle>();
+			partikels[i] =  ((GameObject)Instantiate(partikel[Random.Range(0, partikel.Count)])).GetComponent<KsimplePartikle>();
 			partikels[i].transform.parent = Parent;
 			
 			partikels[i].gameObject.SetActive(false);

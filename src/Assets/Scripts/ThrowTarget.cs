@@ -28,7 +28,7 @@ public class ThrowTarget : MonoBehaviour {
 	void Update () {
 	    if(m_throw)
 	    {
-            m_currentSpeed += (Time.deltaTime) * A;
+            m_currentSpeed += Time.deltaTime * A;
 
 	        float curentDist = Vector2.Distance(Dynamit.transform.position,target.transform.position);
             curentDist = Mathf.Clamp(curentDist, 0,m_startS - 1);
@@ -41,9 +41,7 @@ public class ThrowTarget : MonoBehaviour {
                 return;
             }
             curentDist = m_startS - curentDist;
-            Vector3 dir = Vector3.zero;
-
-            dir = -Dynamit.transform.up * Time.deltaTime * m_currentSpeed;
+            Vector3 dir = -Dynamit.transform.up * Time.deltaTime * m_currentSpeed;
             dir.z = 0;
             Dynamit.transform.position += dir;
 
@@ -63,8 +61,8 @@ public class ThrowTarget : MonoBehaviour {
         target = Target;
         Dynamit.transform.position = ThrowPoint.transform.position;
 
-        Vector3 Target_ = Dynamit.transform.position - target.transform.position;
-        ThrowPoint.transform.rotation = Quaternion.LookRotation(Vector3.forward,Target_);
+        Vector3 dir = Dynamit.transform.position - target.transform.position;
+        ThrowPoint.transform.rotation = Quaternion.LookRotation(Vector3.forward,dir);
 
         ThrowPoint.transform.Rotate(Vector3.forward * 20);
 

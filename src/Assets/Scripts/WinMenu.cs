@@ -88,7 +88,7 @@ public class WinMenu : MonoBehaviour
 
         if (m_zones[0].Text1)
         {
-            m_zones[0].Set(GetClock((float)time) + string.Empty, GetColor(time >= complitedTime));
+            m_zones[0].Set(GetClock(time), GetColor(time >= complitedTime));
         }
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class KartShop : MonoBehaviour
 {
@@ -45,7 +44,7 @@ public class KartShop : MonoBehaviour
 	void OnEnable()
 	{
 		currentCoins = TempGold = WorldHelper.GetTotalCoins ();
-		TopBerg.gameObject.SetActive (false);
+		TopBerg.SetActive (false);
 	}
 	// Update is called once per frame
 	void Update ()
@@ -58,7 +57,7 @@ public class KartShop : MonoBehaviour
 		currentCoins = Mathf.MoveTowards (currentCoins, TempGold, Time.deltaTime * 200);
 		currentCoins = Mathf.Lerp (currentCoins, TempGold, Time.deltaTime * 2);
 		TotalCoins.text = ("" + (int)currentCoins);
-		if (MoreCoins.gameObject.activeInHierarchy)return;
+		if (MoreCoins.activeInHierarchy)return;
 		if (BackButton.State == StateButton.Pressed) {
 			gameObject.SetActive (false);
 			SoundEffectPlayer.EffectPlayer.PlayEffect("Button");
@@ -74,14 +73,10 @@ public class KartShop : MonoBehaviour
 			LoadObj (false);
 			WorldHelper.ChangeCoin (-CurrentKart.cost);
 			TempGold -= CurrentKart.cost;
-			Dictionary<string, string> dict = new Dictionary<string, string>();
-			dict.Add("KartId", counter.ToString());
 		}
 		if (SelectButton.gameObject.activeInHierarchy && SelectButton.State == StateButton.Pressed) {
 						PlayerPrefs.SetInt ("currentKart", counter);
 						LoadObj (false);
-						Dictionary<string, string> dict = new Dictionary<string, string>();
-dict.Add("KartId", counter.ToString());
 				}
 		
 		if (Next.gameObject.activeInHierarchy && Next.State == StateButton.Pressed) {
@@ -90,7 +85,7 @@ dict.Add("KartId", counter.ToString());
 						currentObject.transform.parent=transform;
 						currentObject.animation.Play("RightToCenter");
 						timer.Start (0.2f, 0);
-						TopBerg.gameObject.SetActive (true);
+						TopBerg.SetActive (true);
 						Prev.transform.parent.gameObject.SetActive (true);
 						counter++;
 						if (counter >= carts.carts.Count-1)
@@ -103,7 +98,7 @@ dict.Add("KartId", counter.ToString());
 			currentObject.animation.Play("LeftToCenter");
 			currentObject.transform.parent=transform;
 			timer.Start (0.2f, 0);
-			TopBerg.gameObject.SetActive (true);
+			TopBerg.SetActive (true);
 			Next.transform.parent.gameObject.SetActive (true);
 			counter--;
 			if (counter == 0)

@@ -47,7 +47,7 @@ public class KartUpgrade : MonoBehaviour {
 		currentCoins = Mathf.MoveTowards (currentCoins, TotalCoins, Time.deltaTime * 200);
 		currentCoins = Mathf.Lerp (currentCoins, TotalCoins, Time.deltaTime * 2);
 		cointText.text = ("" + (int)currentCoins);
-		if (MoreCoins.gameObject.activeInHierarchy)return;
+		if (MoreCoins.activeInHierarchy)return;
 		if (BackButton.State == StateButton.Pressed) {
 			gameObject.SetActive(false);
 			SoundEffectPlayer.EffectPlayer.PlayEffect("Button");
@@ -68,9 +68,6 @@ public class KartUpgrade : MonoBehaviour {
 				
 				Debug.Log("hi");
 				Uppgrade(i);
-
-				Dictionary<string, string> dict = new Dictionary<string, string>();
-				dict.Add("UpgradeItemId", i.ToString());
 			}
 		}
 	}

@@ -33,7 +33,7 @@ public class SaftyToken : MonoBehaviour
 			Debug.Log ("Buy More");
 		}
 
-			saftyTokens.text=""+(int)+counter;
+			saftyTokens.text=""+(int)counter;
 			counter-=Time.deltaTime;
 		
 	}
