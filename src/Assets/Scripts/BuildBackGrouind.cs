@@ -8,11 +8,11 @@ public class BuildBackGrouind : MonoBehaviour
     int X;
     int Y;
     public Vector2 pos;
-    private Vector3 StartPos = Vector3.zero;
+    private Vector3 TilePos = Vector3.zero;
     public int MinY = 3;
     public int MaxY = 3;
     Vector2 startPos;
-    bool b;
+    bool startPosSet;
     int PrevX;
 
     void Start()
@@ -33,18 +33,18 @@ public class BuildBackGrouind : MonoBehaviour
         {
             GameObject s = Instantiate(bg_rocks[0]) as GameObject;
             s.transform.parent = transform;
-            StartPos.x = X * 10;
-            StartPos.y = Y * 10;
-            s.transform.localPosition = StartPos;
+            TilePos.x = X * 10;
+            TilePos.y = Y * 10;
+            s.transform.localPosition = TilePos;
             Y++;
         }
     }
     void Update()
     {
-        if (!b)
+        if (!startPosSet)
         {
             startPos = WorldHelper.player.transform.position;
-            b = true;
+            startPosSet = true;
         }
 
         pos = WorldHelper.player.transform.position;

@@ -9,16 +9,16 @@ public class DragToPlayer : MonoBehaviour
     Vector3 pos;
     Vector3 posObj;
 
-    int GetLevel;
+    int UpgradeLevel;
 
     void Start()
     {
         trigger = GetComponent<KTriggerCheck>();
 
-        GetLevel = PlayerPrefs.GetInt("Upgrade" + 1, 1);
-        m_Dist = 1 + 0.4f * GetLevel;
+        UpgradeLevel = PlayerPrefs.GetInt("Upgrade" + 1, 1);
+        m_Dist = 1 + 0.4f * UpgradeLevel;
 
-        m_Speed = 1 + 3 * GetLevel;
+        m_Speed = 1 + 3 * UpgradeLevel;
 
     }
 

@@ -12,11 +12,11 @@ public class Dynimit : MonoBehaviour {
 	
 	}
 
-    float SetRender = 2;
+    float RenderDelay = 2;
     public void set()
     {
         render.enabled = false;
-        SetRender = 0.06f;
+        RenderDelay = 0.06f;
     }
 
 	// Update is called once per frame
@@ -36,10 +36,10 @@ public class Dynimit : MonoBehaviour {
 	}
     void LateUpdate()
     {
-        if (SetRender > 0)
+        if (RenderDelay > 0)
         {
-            SetRender -= Time.deltaTime;
-            if (SetRender <= 0)
+            RenderDelay -= Time.deltaTime;
+            if (RenderDelay <= 0)
             {
                 render.enabled = true;
             }
